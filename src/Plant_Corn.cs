@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the corn planting material when a "sow_machine" tagged object enters.
+/// </summary>
+public class Plant_Corn : MonoBehaviour {
+
+    public Material Corn_Planting_Material;
+	 Renderer rend;
+	// Use this for initialization
+	void Start () {
+        rend = GetComponent<Renderer>();
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	  public void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.tag == "sow_machine")
+        {
+            rend.enabled = true;
+            rend.material = Corn_Planting_Material;
+        }
+	
+	}
+}

@@ -90,7 +90,7 @@ public class Enter_In_Field : MonoBehaviour
                 GameObject.FindGameObjectWithTag("back_links").GetComponent<Links_Rotate>().enabled = false;
                 GameObject.FindGameObjectWithTag("back_links").GetComponent<Links_Rotate_Up>().enabled = true;
             }
-            else if (PlayerPrefs.GetInt("Level_num") == 9 || PlayerPrefs.GetInt("Level_num") == 9 || PlayerPrefs.GetInt("Level_num") == 10)
+            else if (PlayerPrefs.GetInt("Level_num") == 8 || PlayerPrefs.GetInt("Level_num") == 9 || PlayerPrefs.GetInt("Level_num") == 10)
             {
                 GameObject.FindGameObjectWithTag("Front_Links").GetComponent<Rotate_Front_Links>().enabled = false;
                 GameObject.FindGameObjectWithTag("Front_Links").GetComponent<Rotate_Front_Links_Up>().enabled = true;

@@ -16,65 +16,64 @@ public class Level_Fail : MonoBehaviour {
 	int time;
 	// Use this for initialization
 	void Start () {
-		// This reads "Level_Num" with a capital N, not the "Level_num" key that GamePlay uses.
-		if(PlayerPrefs.GetInt("Level_Num")==0){
+		if(PlayerPrefs.GetInt("Level_num")==0){
 		
 		time =200;
 		}
-		else if(PlayerPrefs.GetInt("Level_Num")==1){
+		else if(PlayerPrefs.GetInt("Level_num")==1){
 			
 			time =180;
 		}
-		else if(PlayerPrefs.GetInt("Level_Num")==2){
+		else if(PlayerPrefs.GetInt("Level_num")==2){
 			
 			time =160;
 		}
-		else if(PlayerPrefs.GetInt("Level_Num")==3){
+		else if(PlayerPrefs.GetInt("Level_num")==3){
 			
 			time =150;
 		}
 		
 		
-		else if(PlayerPrefs.GetInt("Level_Num")==4){
+		else if(PlayerPrefs.GetInt("Level_num")==4){
 			
 			time =140;
 		}
-		else if(PlayerPrefs.GetInt("Level_Num")==5){
+		else if(PlayerPrefs.GetInt("Level_num")==5){
 			
 			time =130;
 		}
-		else if(PlayerPrefs.GetInt("Level_Num")==6){
+		else if(PlayerPrefs.GetInt("Level_num")==6){
 			
 			time =120;
 		}
-		else if(PlayerPrefs.GetInt("Level_Num")==7){
+		else if(PlayerPrefs.GetInt("Level_num")==7){
 			
 			time =110;
 		}
-		else if(PlayerPrefs.GetInt("Level_Num")==8){
+		else if(PlayerPrefs.GetInt("Level_num")==8){
 			
 			time =100;
 		}
-		else if(PlayerPrefs.GetInt("Level_Num")==9){
+		else if(PlayerPrefs.GetInt("Level_num")==9){
 			
 			time =90;
 		}
 		
-		else if(PlayerPrefs.GetInt("Level_Num")==10){
+		else if(PlayerPrefs.GetInt("Level_num")==10){
 			
 			time =80;
 		}
-		else if(PlayerPrefs.GetInt("Level_Num")==11){
+		else if(PlayerPrefs.GetInt("Level_num")==11){
 			
 			time =70;
 		}
 		
 		
-		else if(PlayerPrefs.GetInt("Level_Num")==12){
+		else if(PlayerPrefs.GetInt("Level_num")==12){
 			
 			time =60;
 		}
-		else if(PlayerPrefs.GetInt("Level_Num")==13){
+		else if(PlayerPrefs.GetInt("Level_num")==13){
 			
 			time =50;
 		}
@@ -82,7 +81,7 @@ public class Level_Fail : MonoBehaviour {
 		
 		
 		
-		else if(PlayerPrefs.GetInt("Level_Num")==15){
+		else if(PlayerPrefs.GetInt("Level_num")==14){
 			
 			time =40;
 		}

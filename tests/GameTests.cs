@@ -168,7 +168,9 @@ public class GameTests
 		Assert.Equal(-60.87f, Find("Back_Links").transform.localRotation.eulerAngles.x);
 		Level(9, "click LinkDown");
 		Assert.Equal(31.6f, Find("Front_Links").transform.localRotation.eulerAngles.x);
-		Level(9, "click LinkDown", "touch Player Field_Entrance", "leave Player Field_Entrance");
+		Level(8, "click LinkDown", "touch Player Field_Entrance", "leave Player Field_Entrance");
+		Assert.False(Find("Front_Links").GetComponent<Rotate_Front_Links>().enabled);
+		Assert.True(Find("Front_Links").GetComponent<Rotate_Front_Links_Up>().enabled);
 		Assert.Equal(-4.1f, Find("Front_Links").transform.localRotation.eulerAngles.x);
 		Level(3, "click LinkDown");
 		Assert.False(Find("Back_Links").GetComponent<Links_Rotate>().enabled);
@@ -268,14 +270,18 @@ public class GameTests
 	[Fact]
 	public void LevelFailCountsDownAndShowsTheFailPanelAtZero()
 	{
-		Level(0, "wait 1");
-		Assert.Equal("199", Find("TimeText").GetComponent<UnityEngine.UI.Text>().text);
-		Level(0, "wait 199.9");
+		Level(10, "wait 1");
+		Assert.Equal("79", Find("TimeText").GetComponent<UnityEngine.UI.Text>().text);
+		Level(10, "wait 79.9");
 		Assert.False(Active("Level_Fail_Panel"));
-		Level(0, "wait 200");
+		Level(10, "wait 80");
 		Assert.True(Active("Level_Fail_Panel"));
 		Assert.False(Active("PlayPanel"));
 		Assert.Equal(0, Time.timeScale);
+		Level(14, "wait 39.9");
+		Assert.False(Active("Level_Fail_Panel"));
+		Level(14, "wait 40");
+		Assert.True(Active("Level_Fail_Panel"));
 	}
 
 	[Fact]

@@ -94,10 +94,12 @@ public static class Program
 			Renderer renderer = go.GetComponent<Renderer>();
 			if (renderer != null && renderer.enabled)
 				line += " " + (renderer.material.mainTexture ?? (UnityEngine.Object)renderer.material).name;
-			if (go.GetComponent<Text>() != null)
-				line += " \"" + go.GetComponent<Text>().text + "\"";
-			if (go.GetComponent<Button>() != null)
-				line += " " + go.GetComponent<Button>().image.sprite.name;
+			Text text = go.GetComponent<Text>();
+			if (text != null)
+				line += " \"" + text.text + "\"";
+			Button button = go.GetComponent<Button>();
+			if (button != null)
+				line += " " + button.image.sprite.name;
 			if (go.GetComponent<Links_Rotate>() != null || go.GetComponent<Rotate_Front_Links>() != null)
 				line += " rotation " + go.transform.localRotation.eulerAngles;
 			Console.WriteLine(line);

@@ -228,7 +228,7 @@ namespace UnityEngine
 				if (routines.Remove(r)) Resume(r);
 		}
 
-		static bool Live(MonoBehaviour s) { return s.enabled && s.gameObject.activeSelf && objects.Contains(s.gameObject); }
+		static bool Live(MonoBehaviour s) { return s.enabled && s.gameObject.activeSelf; }
 
 		internal static void Resume(Routine r)
 		{

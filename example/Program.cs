@@ -117,8 +117,8 @@ public static class Program
 		Obj("LevelSelectionPanel", false);
 		Obj("LoadingPanel", false);
 		Obj("QuitPanel", false);
-		// levelNum can reach 16, and the lock script needs at least levelNum images.
-		Add<Levels_Handler_Lock>(Obj("Levels")).LockImages = Enumerable.Range(1, 16).Select(i => Obj("Lock_" + i)).ToArray();
+		// One lock image a level; the lock script needs at least levelNum images.
+		Add<Levels_Handler_Lock>(Obj("Levels")).LockImages = Enumerable.Range(1, 15).Select(i => Obj("Lock_" + i)).ToArray();
 		Add<SoundManager>(Obj("Sound"));
 		Obj("SOundOn");
 		Obj("SOundOff", false);

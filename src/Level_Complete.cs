@@ -56,8 +56,8 @@ AdsManager.Instance.Failed_Complete_Pause ();
         // raises it only when n+1 equals that count, so replaying an earlier level changes
         // nothing.
         int temp = PlayerPrefs.GetInt("levelNum", 1);
-        // Below 16 it can reach 16, one more than the 15 levels.
-        if (temp < 16)
+        // Below 15, so it stops at 15, the number of levels.
+        if (temp < 15)
         {
             if ((PlayerPrefs.GetInt("Level_num") + 1) == temp)
             {

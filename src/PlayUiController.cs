@@ -66,6 +66,7 @@ public class PlayUiController : MonoBehaviour {
 
         // Time is restored before loading, because timeScale carries over across scenes.
         Time.timeScale = 1;
+        AudioListener.pause = false;
         SceneManager.LoadScene("Main");
         AdsManager.Instance.NativealargedestroyTwo ();
     }

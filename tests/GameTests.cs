@@ -79,9 +79,9 @@ public class GameTests
 		Play();
 		Assert.False(Active("Lock_1"));
 		Assert.True(Active("Lock_2"));
-		PlayerPrefs.SetInt("levelNum", 16);
+		PlayerPrefs.SetInt("levelNum", 15);
 		Play();
-		Assert.All(Enumerable.Range(1, 16), i => Assert.False(Active("Lock_" + i)));
+		Assert.All(Enumerable.Range(1, 15), i => Assert.False(Active("Lock_" + i)));
 	}
 
 	[Fact]
@@ -265,6 +265,10 @@ public class GameTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Active("LevelSelectionPanel"));
 		Assert.False(Active("MainMenuPanel"));
+		PlayerPrefs.SetInt("levelNum", 15);
+		string output = Level(14, finish.Append("click OnNextLevelClick").ToArray());
+		Assert.Equal(15, PlayerPrefs.GetInt("levelNum"));
+		Assert.DoesNotContain("Exception", output);
 	}
 
 	[Fact]
@@ -306,6 +310,7 @@ public class GameTests
 		Assert.False(Active("Tractor_hall"));
 		Level(0, "click OnPause", "click OnHomeClick");
 		Assert.Equal(1, Time.timeScale);
+		Assert.False(AudioListener.pause);
 		Assert.True(Active("MainMenuPanel"));
 		Assert.False(Active("GamePlay"));
 	}

@@ -13,14 +13,14 @@ public class PlayUiController : MonoBehaviour {
 	public Sprite Arrow;
 	public Sprite Steer;
 	/// <summary>
-	/// i is the steering mode: 0 is arrows, 1 is tilt, 2 is the wheel. It must match the RCC flags
+	/// The steering mode: 0 is arrows, 1 is tilt, 2 is the wheel. It must match the RCC flags
 	/// set in Awake.
 	/// </summary>
-	int i;
+	int steeringMode;
 	// Use this for initialization
 	void Awake ()
 	{
-		// Awake resets RCC to arrow steering so that it matches i = 0 each time the scene loads.
+		// Awake resets RCC to arrow steering so that it matches steeringMode = 0 each time the scene loads.
 		RCC_Settings.Instance.useAccelerometerForSteering = false;
 		RCC_Settings.Instance.useSteeringWheelForSteering = false;
 	}
@@ -124,25 +124,25 @@ public class PlayUiController : MonoBehaviour {
     public void ChangeController()
     {
         print("Control Button Clicke");
-        if (i == 0)
+        if (steeringMode == 0)
         {
            ChangeControllButton.image.sprite=Tilt;
             RCC_Settings.Instance.useAccelerometerForSteering = true;
-            i = 1;
+            steeringMode = 1;
         }
-        else if (i == 1)
+        else if (steeringMode == 1)
         {
             ChangeControllButton.image.sprite = Steer;
             RCC_Settings.Instance.useAccelerometerForSteering = false;
             RCC_Settings.Instance.useSteeringWheelForSteering = true;
-            i = 2;
+            steeringMode = 2;
         }
-        else if(i==2)
+        else if(steeringMode==2)
         {
             ChangeControllButton.image.sprite = Arrow;
             RCC_Settings.Instance.useAccelerometerForSteering = false;
             RCC_Settings.Instance.useSteeringWheelForSteering = false;
-            i = 0;
+            steeringMode = 0;
         }
     }
 }

@@ -12,14 +12,14 @@ public class Direction_Blink : MonoBehaviour
     {
         print("Starting " + Time.time);
 
-        StartCoroutine(WaitAndPrint(.25f));
+        StartCoroutine(Blink(.25f));
     }
 
     /// <summary>
     /// Cycles a, b, c, one per waitTime, so at 0.25 s a full blink takes 0.75 s. The first swap
     /// comes only after one wait.
     /// </summary>
-    IEnumerator WaitAndPrint(float waitTime)
+    IEnumerator Blink(float waitTime)
     {
         while (true)
         {

@@ -65,12 +65,12 @@ public class Enter_In_Field : MonoBehaviour
         Finish_Point_1.SetActive(true);
         Instruction_3.SetActive(true);
 
-        StartCoroutine(NewWait());
+        StartCoroutine(Instruction_3_Wait());
 
 
     }
 
-    IEnumerator NewWait()
+    IEnumerator Instruction_3_Wait()
     {
         yield return new WaitForSeconds(4);
         Instruction_3.SetActive(false);

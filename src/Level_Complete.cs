@@ -55,14 +55,14 @@ AdsManager.Instance.Failed_Complete_Pause ();
         // "levelNum" is the count of unlocked levels and starts at 1. Finishing level index n
         // raises it only when n+1 equals that count, so replaying an earlier level changes
         // nothing.
-        int temp = PlayerPrefs.GetInt("levelNum", 1);
+        int unlockedLevels = PlayerPrefs.GetInt("levelNum", 1);
         // Below 15, so it stops at 15, the number of levels.
-        if (temp < 15)
+        if (unlockedLevels < 15)
         {
-            if ((PlayerPrefs.GetInt("Level_num") + 1) == temp)
+            if ((PlayerPrefs.GetInt("Level_num") + 1) == unlockedLevels)
             {
-                temp++;
-                PlayerPrefs.SetInt("levelNum", temp);
+                unlockedLevels++;
+                PlayerPrefs.SetInt("levelNum", unlockedLevels);
 
             }
 

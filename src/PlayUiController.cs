@@ -20,7 +20,8 @@ public class PlayUiController : MonoBehaviour {
 	// Use this for initialization
 	void Awake ()
 	{
-		// Awake resets RCC to arrow steering so that it matches steeringMode = 0 each time the scene loads.
+		// Awake resets RCC to arrow steering so that it matches steeringMode = 0 each time the scene
+		// loads.
 		RCC_Settings.Instance.useAccelerometerForSteering = false;
 		RCC_Settings.Instance.useSteeringWheelForSteering = false;
 	}
